@@ -329,7 +329,7 @@ namespace TorraTra
 
 		public static string GetLangCode()
 		{
-			return _defaultLanguage;
+			return _currentLanguage;
 		}
 
 		private void GetOptionsData()
@@ -479,15 +479,13 @@ namespace TorraTra
 
 		public string ConvertFromClientTextToXml(string textData)
 		{
+			string trimmed = textData?.Trim();
 			// The minimum of six characters covers a three-digit tag, two indicators and at least
 			// one data character.
-			if (string.IsNullOrEmpty(textData) || textData.Length < 6)
+			if (string.IsNullOrEmpty(trimmed) || trimmed.Length < 6)
 			{
 				return null;
 			}
-			// The length check runs before trimming, so leading or trailing blanks can leave fewer
-			// than six characters, and Substring then throws.
-			string trimmed = textData.Trim();
 			string tag = trimmed.Substring(0, 3);
 			int tagNumber;
 			if (!int.TryParse(tag, out tagNumber))

@@ -35,7 +35,7 @@ namespace TorraTra
         private int totalPages = 1;
         private const char ENTITY_LINK_SUBFIELD_CODE = '1'; // subf $1 code
 
-        private const int URI_COLUMN = 2;
+        private const int URI_COLUMN = 1;
         private const int ENTITY_LABEL_COLUMN = 0;
 
         private static CultureInfo CI;
@@ -184,7 +184,7 @@ namespace TorraTra
         {
             if (e.RowIndex >= 0)
             {
-                // Column 2 is the URI column in the designer's order of label, URI and
+                // Column 1 is the URI column in the designer's order of label, URI and
                 // description, so reordering the columns breaks this lookup.
                 string uri = EntitiesDataGridView[URI_COLUMN, e.RowIndex].Value?.ToString();
                 if (e.ColumnIndex == ENTITY_LABEL_COLUMN && IsWebPageUri(uri))

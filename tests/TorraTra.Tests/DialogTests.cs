@@ -1,5 +1,7 @@
+using System.ComponentModel;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 
@@ -101,6 +103,27 @@ namespace TorraTra.Tests
 				Assert.True(search.Enabled);
 				search.PerformClick();
 				await Ui.Results(dialog, "Results 1-1 of 1");
+				Ui.Find<Button>(dialog, "IDCANCEL").PerformClick();
+			});
+		}
+
+		[Fact]
+		public void ClickOnALabelHandsOnlyAWebUriToProcessStart()
+		{
+			SearchInsertWorldCatEntityDlg dialog = NewDialog();
+			Ui.Drive(dialog.ShowDialog, async () =>
+			{
+				Ui.Find<TextBox>(dialog, "SearchEntityTermsTextBox").Text = "Schmidt";
+				await Ui.Results(dialog, "Results 1-10 of 23");
+				Ui.Find<Button>(dialog, "SearchButton").PerformClick();
+				await Ui.Results(dialog, "Results 1-3 of 3");
+				DataGridView grid = Ui.Find<DataGridView>(dialog, "EntitiesDataGridView");
+				// Row 2's URI is a urn: nothing is started.
+				Ui.Raise(grid, "OnCellContentClick", new DataGridViewCellEventArgs(0, 2));
+				// Row 0's is https: it reaches Process.Start, which can't open URLs under Mono.
+				TargetInvocationException started = Assert.Throws<TargetInvocationException>(() => Ui.Raise(grid, "OnCellContentClick", new DataGridViewCellEventArgs(0, 0)));
+				Assert.IsType<Win32Exception>(started.InnerException);
+				Assert.Contains("Process.Start", started.InnerException.StackTrace);
 				Ui.Find<Button>(dialog, "IDCANCEL").PerformClick();
 			});
 		}

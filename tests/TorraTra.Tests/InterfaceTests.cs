@@ -27,6 +27,12 @@ namespace TorraTra.Tests
 		}
 
 		[Fact]
+		public void ConvertFromClientTextToXmlRefusesALineTooShortOnceTrimmed()
+		{
+			Assert.Null(new Interface().ConvertFromClientTextToXml("  1001  "));
+		}
+
+		[Fact]
 		public void ReversuscateShiftsAndReversesAndUndoesItself()
 		{
 			Assert.Equal(")6oN", Interface.Reversuscate("Ab1/"));

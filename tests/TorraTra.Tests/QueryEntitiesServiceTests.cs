@@ -72,6 +72,16 @@ namespace TorraTra.Tests
 			}
 		}
 
+		[Theory]
+		[InlineData("German", "de")]
+		[InlineData("Klingon", "en-us")]
+		public void TheInterfaceLanguageOfOptionsXmlIsUsed(string language, string code)
+		{
+			TestEnvironment.WriteProfile("Cataloger", "Cataloger", TestEnvironment.LogonItems, language);
+			Query(new Client(_record, 9), async () => await Ui.CloseMessageBox());
+			Assert.Equal(code, Interface.GetLangCode());
+		}
+
 		[Fact]
 		public void WithoutProfileXmlMyProfileIsRead()
 		{
