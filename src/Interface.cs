@@ -495,8 +495,8 @@ namespace TorraTra
 			string indicator1 = trimmed.Substring(3, 1);
 			string indicator2 = trimmed.Substring(4, 1);
 			string subfieldData = trimmed.Substring(5);
-			// Tag, indicators and subfield data are concatenated without escaping, so characters
-			// such as < or & pass into the XML as they are.
+			// Tag and indicators are concatenated as they are; subfield data is escaped below, so
+			// characters such as < or & reach the XML as entities.
 			string xml = "<v" + tag + " i1=\"" + indicator1 + "\" i2=\"" + indicator2 + "\">";
 			char delimiter = SubfieldDelimiter;
 			if (!subfieldData.StartsWith(delimiter.ToString()))
@@ -514,7 +514,7 @@ namespace TorraTra
 				// Subfields with only a code and no data are dropped from the output.
 				if (!string.IsNullOrEmpty(data))
 				{
-					xml = xml + "<s" + code + "><d>" + data + "</d></s" + code + ">";
+					xml = xml + "<s" + code + "><d>" + System.Security.SecurityElement.Escape(data) + "</d></s" + code + ">";
 				}
 			}
 			xml = xml + "</v" + tag + ">";

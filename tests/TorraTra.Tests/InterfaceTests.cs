@@ -21,6 +21,12 @@ namespace TorraTra.Tests
 		}
 
 		[Fact]
+		public void ConvertFromClientTextToXmlEscapesSubfieldData()
+		{
+			Assert.Equal("<v245 i1=\"1\" i2=\"0\"><sa><d>Tom &amp; Jerry &lt;3&gt;</d></sa></v245>", new Interface().ConvertFromClientTextToXml("24510Tom & Jerry <3>"));
+		}
+
+		[Fact]
 		public void ConvertFromClientTextToXmlRefusesANonNumericTag()
 		{
 			Assert.Null(new Interface().ConvertFromClientTextToXml("Note text"));
