@@ -10,33 +10,24 @@ using Newtonsoft.Json;
 
 namespace TorraTra
 {
-	// Token: 0x02000002 RID: 2
 	[ComVisible(true)]
 	[ClassInterface(ClassInterfaceType.AutoDispatch)]
 	public class Interface : IInterface
 	{
-		// Token: 0x04000003 RID: 3
 		private string _sessionId = string.Empty;
 
-		// Token: 0x04000004 RID: 4
 		private string _instCode = string.Empty;
 
-		// Token: 0x04000005 RID: 5
 		private string _instNum = string.Empty;
 
-		// Token: 0x04000006 RID: 6
 		private dynamic _connexClient;
 
-		// Token: 0x04000007 RID: 7
 		private string _profilePath = string.Empty;
 
-		// Token: 0x04000008 RID: 8
 		private string _profileName = string.Empty;
 
-		// Token: 0x04000009 RID: 9
 		private static readonly string _defaultLanguage = "en-us";
 
-		// Token: 0x0400000A RID: 10
 		private static string _currentLanguage = string.Empty;
 
 		public Interface()
@@ -521,7 +512,6 @@ namespace TorraTra
 			return xml;
 		}
 
-		// Token: 0x0400000B RID: 11
 		private static Interface.Item[] ItemsList = new Interface.Item[]
 		{
 			new Interface.Item(769L, 226L, 226L, "Acute", true),
@@ -628,10 +618,8 @@ namespace TorraTra
 			new Interface.Item(814L, 249L, 249L, "Upadhmaniya", true)
 		};
 
-		// Token: 0x02000003 RID: 3
 		private class Item
 		{
-			// Token: 0x06000009 RID: 9 RVA: 0x00002EEF File Offset: 0x000010EF
 			internal Item(long code, long alaCode, long MARCCode, string description, bool combining)
 			{
 				m_code = code;
@@ -641,19 +629,14 @@ namespace TorraTra
 				m_combining = combining;
 			}
 
-			// Token: 0x0400000C RID: 12
 			public long m_code;
 
-			// Token: 0x0400000D RID: 13
 			public long m_ALACode;
 
-			// Token: 0x0400000E RID: 14
 			public long m_MARCCode;
 
-			// Token: 0x0400000F RID: 15
 			public string m_description;
 
-			// Token: 0x04000010 RID: 16
 			public bool m_combining;
 		}
 	}
