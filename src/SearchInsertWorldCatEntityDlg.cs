@@ -56,14 +56,6 @@ namespace TorraTra
         private string _instNum = string.Empty;
 
         private EntitiesUISchema.simpleEntitiesSearchRequest m_simpleSearchRequest;
-
-        private string _sessionId = string.Empty;
-
-        private string _langCode = "en-us";
-
-        private static readonly string _defaultLanguage = "en-us";
-
-        private static string _currentLanguage = string.Empty;
         private LinkedEntity m_selectedEntity;
 
         public string SelectedField
@@ -669,28 +661,6 @@ namespace TorraTra
             public string Name { get; set; }
             public string Description { get; set; }
             public string URI { get; set; }
-        }
-
-        private class Item
-        {
-            internal Item(long code, long alaCode, long MARCCode, string description, bool combining)
-            {
-                m_code = code;
-                m_ALACode = alaCode;
-                m_MARCCode = MARCCode;
-                m_description = description;
-                m_combining = combining;
-            }
-
-            public long m_code;
-
-            public long m_ALACode;
-
-            public long m_MARCCode;
-
-            public string m_description;
-
-            public bool m_combining;
         }
     }
 }
