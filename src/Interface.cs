@@ -1,12 +1,9 @@
 using System;
 using System.IO;
-using System.Net.Http.Headers;
 using System.Runtime.InteropServices;
 using System.Text;
 using System.Windows.Forms;
 using System.Xml;
-using Microsoft.CSharp.RuntimeBinder;
-using Newtonsoft.Json;
 
 namespace TorraTra
 {

@@ -1,29 +1,18 @@
 using System;
-using System.CodeDom;
 using System.Collections.Generic;
-using System.ComponentModel;
 using System.Globalization;
-using System.IO;
 using System.Linq;
-using System.Net.Http;
-using System.Net.Http.Headers;
 using System.Reflection;
 using System.Resources;
-using System.Runtime.Serialization.Formatters.Binary;
 using System.Text;
 using System.Threading.Tasks;
 using System.Windows.Forms;
-
-using Newtonsoft.Json;
-using Newtonsoft.Json.Linq;
 
 using EntitiesUISchema;
 
 using VELTARIXCatalogingAIToolkit;
 
 using Process = System.Diagnostics.Process;
-using Encoding = System.Text.Encoding;
-using Timer = System.Windows.Forms.Timer;
 
 namespace TorraTra
 { 
