@@ -87,9 +87,7 @@ namespace TorraTra
         #region Form Events
         private void SearchInsertWorldCatEntityDlg_Load(Object sender, EventArgs e)
         {
-            Assembly thisExe;
-            thisExe = Assembly.GetExecutingAssembly();
-            m_DialogResourceMgr = new ResourceManager("TorraTra.DialogStrings", thisExe);
+            m_DialogResourceMgr = new ResourceManager("TorraTra.DialogStrings", Assembly.GetExecutingAssembly());
 
             // Read window size from options
             int height = -1;
@@ -144,7 +142,7 @@ namespace TorraTra
         private void ResetControls()
         {
             // Binding an empty list clears the grid while keeping the columns.
-            EntitiesDataGridView.DataSource = new List<LinkedEntity>().ToList();
+            EntitiesDataGridView.DataSource = new List<LinkedEntity>();
             SearchResultLabel.Text = m_DialogResourceMgr.GetString("EntityNoResults", CI);
             currentPageIndex = 0;            
             totalPages = 1;
@@ -343,7 +341,7 @@ namespace TorraTra
             Invoke((Action)(() =>
             {
                 EntityLabel.Text = entityType;
-                EntitiesDataGridView.DataSource = new List<LinkedEntity>(linkedEntities).ToList();
+                EntitiesDataGridView.DataSource = linkedEntities;
 
                 if (linkedEntities.Count > 0)
                 {
@@ -360,7 +358,7 @@ namespace TorraTra
                 if (searchResult != null && string.IsNullOrEmpty(SearchEntityTermsTextBox.Text))
                 {
                     m_activeQuery = searchResult.activeQuery;
-                    _ = SearchEntityTermsTextBox.Text = m_activeQuery;
+                    SearchEntityTermsTextBox.Text = m_activeQuery;
                     m_simpleSearchRequest.activeQuery = m_activeQuery;
                 }
 
@@ -410,7 +408,6 @@ namespace TorraTra
             {
                 m_simpleSearchRequest.activeQuery = m_activeQuery;
             }
-            string selectedField = SelectedField;
             m_simpleSearchRequest.offsetSpecified = true;
             // The offset is the number of rows to skip. For example, page index 2 with a page size
             // of 25 sends offset 50.
@@ -420,7 +417,7 @@ namespace TorraTra
             m_simpleSearchRequest.clientSourceData = new EntitiesUISchema.clientSourceData
             {
                 entityAuthenticationData = entityAuthData,
-                base64EncodedFieldXml = Convert.ToBase64String(Encoding.UTF8.GetBytes(selectedField)),
+                base64EncodedFieldXml = Convert.ToBase64String(Encoding.UTF8.GetBytes(SelectedField)),
                 uiLanguage = CI.Name
             };
 
